@@ -68,14 +68,14 @@ public static class Scenes
 	{
 		new GameObject("Boundary") { tag = tags.boundary }.AddComponent<Boundary>();
 		var room = new GameObject("Room").transform;
-		new GameObject("Rotation reference") { tag = tags.rotates }.transform.parent = room;
+		Child("Rotation reference", tags.rotates, room);
 		Level(room);
 		var anchor = Box("Anchor", "Untagged", new Vector3(2, 0, 0), new Vector3(1, 1, 1), room);
 		Body(anchor, true);
-		new GameObject("Handle") { tag = tags.nonMovable }.transform.parent = anchor.transform;
+		Child("Handle", tags.nonMovable, anchor.transform);
 		var crate = Box("Crate", "Untagged", new Vector3(-2, 0, 0), new Vector3(1, 1, 1));
 		Body(crate, false);
-		new GameObject("Grip") { tag = tags.movable }.transform.parent = crate.transform;
+		Child("Grip", tags.movable, crate.transform);
 		// The first block lands at about 39 m/s after 4 s, through the animationBoum trigger; the second at about 4 m/s.
 		Body(Box("Falling block", tags.castle, new Vector3(5, 78, 5), new Vector3(1, 1, 1)), true);
 		Trigger("Crush trigger", tags.winningTrigger, new Vector3(5, -1, 5));
@@ -118,6 +118,14 @@ public static class Scenes
 		box.AddComponent<Collider>();
 		box.AddComponent<Renderer>();
 		return box;
+	}
+
+	// An empty object at its parent's place.
+	static void Child(string name, string tag, Transform parent)
+	{
+		var child = new GameObject(name) { tag = tag }.transform;
+		child.parent = parent;
+		child.localPosition = Vector3.zero;
 	}
 
 	static void Trigger(string name, string tag, Vector3 position)
