@@ -16,6 +16,8 @@ public class JobTests
 	internal static GameObject Find(string name) => GameObject.FindObjectsOfType<GameObject>().First(g => g.name == name);
 	internal static Vector3 At(string name) => Find(name).transform.position;
 	internal static object Parameter(string name) => Find("Player").GetComponent<Animator>().parameters[name];
+	internal static void AssertWallTags(params string[] northEastFloorWest) =>
+		Assert.Equal(northEastFloorWest, new[] { "North wall", "East wall", "Floor", "West wall" }.Select(w => Find(w).tag));
 
 	[Fact]
 	public void Menu_Fire1LoadsTheCastle()
@@ -82,10 +84,7 @@ public class JobTests
 		Scenes.Play("30, Fire1, Horizontal=1");
 		Assert.Equal(270f, Find("Room").transform.rotation.eulerAngles.z, 3);
 		Assert.Equal(-2f, At("Anchor").y, 3);
-		Assert.Equal("EastWall", Find("North wall").tag);
-		Assert.Equal("SouthWall", Find("East wall").tag);
-		Assert.Equal("WestWall", Find("Floor").tag);
-		Assert.Equal("NorthWall", Find("West wall").tag);
+		AssertWallTags("EastWall", "SouthWall", "WestWall", "NorthWall");
 	}
 
 	[Fact]

@@ -39,10 +39,7 @@ public class RuleTests
 		Scenes.Play("22, Fire1, Horizontal=1");
 		Scenes.Play("8, Fire1, Horizontal=-1");
 		Assert.Equal(90f, RoomTurn, 3);
-		Assert.Equal("NorthWall", Find("East wall").tag);
-		Assert.Equal("EastWall", Find("Floor").tag);
-		Assert.Equal("SouthWall", Find("West wall").tag);
-		Assert.Equal("WestWall", Find("North wall").tag);
+		AssertWallTags("WestWall", "NorthWall", "EastWall", "SouthWall");
 	}
 
 	[Fact]
