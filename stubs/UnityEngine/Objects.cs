@@ -66,7 +66,7 @@ namespace UnityEngine
 		public Rigidbody rigidbody => gameObject.rigidbody;
 		public Collider collider => gameObject.collider;
 		public Renderer renderer => gameObject.renderer;
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+		public string tag => gameObject.tag;
 		public Component GetComponent(string type) => gameObject.GetComponent(type);
 
 		// A box at the object's position, its scale as size.
