@@ -135,9 +135,5 @@ public static class Scenes
 		trigger.AddComponent<TriggerActivation>();
 	}
 
-	static GameObject Body(GameObject go, bool gravity)
-	{
-		go.AddComponent<Rigidbody>().useGravity = gravity;
-		return go;
-	}
+	static void Body(GameObject go, bool gravity) => go.AddComponent<Rigidbody>().useGravity = gravity;
 }
