@@ -80,7 +80,7 @@ public class PlayerController : MonoBehaviour {
 		if(playerState == playerStates.OBJECT_MOVABLE_GRABBED) {
 			// synchron des locations du player et du recently touched.
 			moveposition = new Vector3(rigidbody.transform.position.x + delta, rigidbody.transform.position.y, rigidbody.position.z);
-			((GameObject) recentlyTouched[0]).rigidbody.MovePosition(moveposition);
+			anchored.rigidbody.MovePosition(moveposition);
 			
 		}
 

@@ -75,6 +75,17 @@ public class JobTests
 		Scenes.Play("5");
 		Assert.Null(crate.parent);
 		Assert.Equal(left, crate.position.x);
+
+		// A wall entered in the same step as the crate: the crate, not the wall, is moved.
+		Open("Chambre");
+		Find("West wall").transform.position = At("Crate");
+		var console = Console.Out;
+		var output = new StringWriter();
+		Console.SetOut(output);
+		Scenes.Play("25, Fire1, Horizontal=-1");
+		Console.SetOut(console);
+		Assert.Equal(Find("Player").transform, Find("Crate").transform.parent);
+		Assert.DoesNotContain("Exception", output.ToString());
 	}
 
 	[Fact]
