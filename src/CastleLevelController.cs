@@ -11,6 +11,7 @@ public class CastleLevelController : MonoBehaviour {
 	/// Found via the winningTrigger tag, "Finish"; that object must carry CannonTrigger.
 	/// </summary>
 	private CannonTrigger cannon;
+	private bool cannonLaunched;
 	
 	void Start () {
 		button = (ButtonTrigger) GameObject.FindGameObjectWithTag("redButton").GetComponent("ButtonTrigger");
@@ -19,10 +20,10 @@ public class CastleLevelController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The button flag stays true once set, so the cannon is launched again every frame after
-		// the first press.
-		if(button.redButtonTriggered()) {
+		// The button flag stays true once set, so the cannon is launched on the first press only.
+		if(button.redButtonTriggered() && !cannonLaunched) {
 			// a bit ugly mais l'appeler de la et de ne pas ajouter de trigger au level controller
+			cannonLaunched = true;
 			cannon.launchCannonBall();
 		}
 		

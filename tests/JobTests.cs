@@ -55,7 +55,11 @@ public class JobTests
 		Scenes.Play("40, Horizontal=1");
 		Assert.True(At("Cannon ball").x > 4);
 		Assert.Equal(4f, At("Cannon ball").y);
-		Scenes.Play("12");
+		// Launched once: the ball keeps the speed of its one push.
+		float x = At("Cannon ball").x;
+		Scenes.Play("10");
+		Assert.Equal(x + 0.2f, At("Cannon ball").x, 3);
+		Scenes.Play("60");
 		Assert.Equal("Chambre", Application.loadedLevelName);
 	}
 
