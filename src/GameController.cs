@@ -49,8 +49,7 @@ public class GameController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Held down this reloads every frame.
-		if(Input.GetButton("Fire2")) { // Bouton F// emergency restart
+		if(Input.GetButtonDown("Fire2")) { // Bouton F// emergency restart
 			Application.LoadLevel(Application.loadedLevel);
 		}
 	}

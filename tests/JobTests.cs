@@ -136,5 +136,9 @@ public class JobTests
 		Assert.Equal("Chateau", Application.loadedLevelName);
 		Assert.NotSame(player, Find("Player"));
 		Assert.Equal(Vector3.zero, At("Player"));
+		// Held on, it reloads no more.
+		player = Find("Player");
+		Scenes.Play("5, Fire2");
+		Assert.Same(player, Find("Player"));
 	}
 }

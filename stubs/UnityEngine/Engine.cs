@@ -35,6 +35,8 @@ namespace UnityEngine
 			Physics.Step(Time.deltaTime);
 			Send("Update");
 			Send("LateUpdate");
+			Input.held.Clear();
+			Input.held.UnionWith(Input.buttons);
 			Time.time += Time.deltaTime;
 			if (pending is int index)
 				Load(index);
@@ -53,7 +55,10 @@ namespace UnityEngine
 	{
 		public static readonly HashSet<string> buttons = new();
 		public static readonly Dictionary<string, float> axes = new();
+		// The buttons held in the frame before.
+		internal static readonly HashSet<string> held = new();
 		public static bool GetButton(string name) => buttons.Contains(name);
+		public static bool GetButtonDown(string name) => buttons.Contains(name) && !held.Contains(name);
 		public static float GetAxis(string name) => axes.GetValueOrDefault(name);
 	}
 
