@@ -47,7 +47,7 @@ public class AnimationController : MonoBehaviour {
 		playerAnimator = gameObject.GetComponent<Animator>();
 		// Needs an object tagged playerFeet carrying groundingStatus in the scene; Start throws
 		// otherwise.
-		ground = (groundingStatus) GameObject.FindGameObjectWithTag("playerFeet").GetComponent(typeof(groundingStatus));
+		ground = (groundingStatus) GameObject.FindGameObjectWithTag(tags.playerFeet).GetComponent(typeof(groundingStatus));
 		oldPos = playerController.transform.position;
 		
 		startTime = 0;

@@ -24,10 +24,10 @@ public class Boundary : MonoBehaviour {
 		walls_o_round = new Queue ();
 		tags_o_no_round = new ArrayList ();
 		
-		upBound = GameObject.FindGameObjectWithTag("NorthWall");
-		downBound = GameObject.FindGameObjectWithTag("SouthWall");
-		leftBound = GameObject.FindGameObjectWithTag("WestWall");
-		rightBound = GameObject.FindGameObjectWithTag("EastWall");
+		upBound = GameObject.FindGameObjectWithTag(tags.northWall);
+		downBound = GameObject.FindGameObjectWithTag(tags.southWall);
+		leftBound = GameObject.FindGameObjectWithTag(tags.westWall);
+		rightBound = GameObject.FindGameObjectWithTag(tags.eastWall);
 			
 		walls_o_round.Enqueue(upBound);
 		walls_o_round.Enqueue(rightBound);

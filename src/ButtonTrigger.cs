@@ -13,7 +13,7 @@ public class ButtonTrigger : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other) {
 		// Any later non-player entry resets the flag to false; it is never reset on exit.
-		buttonTriggered = other.gameObject.tag == "Player" ? true : false;
+		buttonTriggered = other.gameObject.tag == tags.player ? true : false;
 	}
 	
 	// Donne une réponse vrai si le joueur à fait appuyé sur le button

@@ -19,7 +19,7 @@ public class CameraController : MonoBehaviour {
 		// The camera's starting world position is used as a fixed offset from the player, which
 		// assumes the player starts near the origin.
 		offset = transform.position;
-		player = GameObject.FindGameObjectWithTag("Player");
+		player = GameObject.FindGameObjectWithTag(tags.player);
 	}
 	
 	// Update is called once per frame

@@ -15,7 +15,7 @@ public class CannonTrigger : MonoBehaviour {
 	private GameObject concernedWall;
 	
 	void Start () {
-		concernedWall = GameObject.FindGameObjectWithTag("EastWall");
+		concernedWall = GameObject.FindGameObjectWithTag(tags.eastWall);
 		// Starts as a trigger so it does not collide until launched.
 		transform.collider.isTrigger = true;
 	}
@@ -24,7 +24,7 @@ public class CannonTrigger : MonoBehaviour {
 	/// Any later collision with a non-door object sets the flag back to false.
 	/// </summary>
 	void OnCollisionEnter(Collision other) {
-		iaCannonOnDoor = other.gameObject.tag == "door" ? true : false;
+		iaCannonOnDoor = other.gameObject.tag == tags.door ? true : false;
 	}
 	
 	// on a triggered the door last

@@ -14,7 +14,7 @@ public class CastleLevelController : MonoBehaviour {
 	private bool cannonLaunched;
 	
 	void Start () {
-		button = (ButtonTrigger) GameObject.FindGameObjectWithTag("redButton").GetComponent("ButtonTrigger");
+		button = (ButtonTrigger) GameObject.FindGameObjectWithTag(tags.redButton).GetComponent("ButtonTrigger");
 		cannon = (CannonTrigger) GameObject.FindGameObjectWithTag(tags.winningTrigger).GetComponent("CannonTrigger");
 	}
 	

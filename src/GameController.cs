@@ -22,7 +22,7 @@ public class GameController : MonoBehaviour {
 		foreach (GameObject go in gos) {
 			// A nonMovable object with no parent throws here; the parent's body becomes heavy,
 			// gravity free and gets rotateScene so the player can grab it to turn the level.
-			if(go.tag == "nonMovable" && go.transform.parent.rigidbody != null) {
+			if(go.tag == tags.nonMovable && go.transform.parent.rigidbody != null) {
 				go.transform.parent.rigidbody.mass = heavyThing;
 				go.transform.parent.transform.rigidbody.useGravity = false;
 				go.transform.parent.rigidbody.velocity = Vector3.zero;

@@ -115,7 +115,7 @@ public class PlayerController : MonoBehaviour {
 	void OnCollisionEnter(Collision other) {
 		// Floor and ceiling walls are never remembered, so standing on them never counts as
 		// grabbing.
-		if(other.gameObject.tag != "SouthWall" && other.gameObject.tag != "NorthWall")
+		if(other.gameObject.tag != tags.southWall && other.gameObject.tag != tags.northWall)
 			if(!recentlyTouched.Contains(other.gameObject))
 				recentlyTouched.Add(other.gameObject);
 

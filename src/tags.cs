@@ -16,7 +16,7 @@ public class tags : MonoBehaviour {
 	public const string boundary = "Boundary";
 	public const string movable = "Movable";
 	/// <summary>
-	/// Lower-case first letter, unlike most others; GameController compares against this literal.
+	/// Lower-case first letter, unlike most others.
 	/// </summary>
 	public const string nonMovable = "nonMovable";
 	/// <summary>
