@@ -44,7 +44,7 @@ public class rotateScene : MonoBehaviour {
 		foreach (GameObject go in gos) {
 			// Turns the parent of each Rotates object, so those objects must have a parent.
 			if(go.tag == tags.rotates)
-				go.transform.parent.RotateAround(new Vector3(0,0,0), new Vector3(0,0,1), pages*90);
+				go.transform.parent.RotateAround(Vector3.zero, new Vector3(0,0,1), pages*90);
 		}
 		Debug.Log("HELP");
 		// Walls are retagged to match the new orientation after the objects are turned.
@@ -64,7 +64,7 @@ public class rotateScene : MonoBehaviour {
 	public void enableGravity(GameObject obj, bool enabled) {
 		if(obj.rigidbody != null) {
 			obj.transform.rigidbody.useGravity = enabled;
-			obj.transform.rigidbody.velocity = new Vector3(0,0,0);
+			obj.transform.rigidbody.velocity = Vector3.zero;
 		}
 	}
 }
