@@ -65,15 +65,13 @@ public class AnimationController : MonoBehaviour {
 			playerAnimator.SetBool("HoldingSomething", playerController.getState() != playerStates.NOTHING);
 			playerAnimator.SetBool("aButtonPressed", playerController.APressed);
 			bool xSideIsInPositive, velocitySideIsPositive;
-			int directionBool;
 			// Sign of the x displacement since last frame; a zero move counts as not positive here
 			// and is overridden below.
 			xSideIsInPositive = (transform.position.x - oldPos.x > 0) ? true : false;
 			
 			// verification direction du velocity
 			// comme l'animation est inverse ça fonctionne bien ici.
-			directionBool = playerController.getDelta() > 2 ? 1 : 0;
-			velocitySideIsPositive = directionBool == 1 ? true : false;
+			velocitySideIsPositive = playerController.getDelta() > 2;
 			
 			// cas valide de marche à droite véritable
 			if(xSideIsInPositive == true && velocitySideIsPositive == true || xSideIsInPositive == false && velocitySideIsPositive == false)

@@ -37,10 +37,9 @@ public class CannonTrigger : MonoBehaviour {
 		Vector3 vertical = new Vector3(0,1,0);
 		
 		// calcul vers où la db doit se déplacer si le mur de l'est est concérné.
-		float xb, yb, projetedUnitarisationCoefficient;
+		float xb, yb;
 		xb = Mathf.Abs (concernedWall.transform.position.x - transform.position.x);
 		yb = Mathf.Abs (concernedWall.transform.position.y - transform.position.y);
-	    projetedUnitarisationCoefficient = 0.0f;
 		
 		// Chooses the single axis with the larger gap; the push is always positive along it, for
 		// example xb 5 and yb 2 gives a push along +x.
