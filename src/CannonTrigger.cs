@@ -7,7 +7,7 @@ using UnityEngine;
 public class CannonTrigger : MonoBehaviour {
 	// Use this for initialization
 	
-	private bool iaCannonOnDoor;
+	private bool isCannonOnDoor;
 	/// <summary>
 	/// Direction of travel is always computed toward the east wall, regardless of where the door
 	/// is.
@@ -24,11 +24,11 @@ public class CannonTrigger : MonoBehaviour {
 	/// Any later collision with a non-door object sets the flag back to false.
 	/// </summary>
 	void OnCollisionEnter(Collision other) {
-		iaCannonOnDoor = other.gameObject.tag == tags.door ? true : false;
+		isCannonOnDoor = other.gameObject.tag == tags.door ? true : false;
 	}
 	
 	// on a triggered the door last
-	public bool doorTriggered() { return iaCannonOnDoor; }
+	public bool doorTriggered() { return isCannonOnDoor; }
 	
 	public void launchCannonBall() {
 		transform.collider.isTrigger = false;

@@ -35,7 +35,7 @@ public class rotateScene : MonoBehaviour {
 		isRotatingScene = true;
 		startTimeRotation = Time.time;
 		// Left means a -90 degree turn about the world z axis, right means +90.
-		float pages = isFromLeft ? -1 : 1;
+		float rotationSign = isFromLeft ? -1 : 1;
 		
 		turnWorldClockwise = isFromLeft ? true : false;
 		
@@ -44,7 +44,7 @@ public class rotateScene : MonoBehaviour {
 		foreach (GameObject go in gos) {
 			// Turns the parent of each Rotates object, so those objects must have a parent.
 			if(go.tag == tags.rotates)
-				go.transform.parent.RotateAround(Vector3.zero, new Vector3(0,0,1), pages*90);
+				go.transform.parent.RotateAround(Vector3.zero, new Vector3(0,0,1), rotationSign*90);
 		}
 		Debug.Log("HELP");
 		// Walls are retagged to match the new orientation after the objects are turned.
