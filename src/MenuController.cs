@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class MenuController : MonoBehaviour {
 
-	public MenuController()
-	{
-	}
-	
 	// Update is called once per frame
 	void Update () {
 		// Loads the scene named Chateau on the first frame Fire1 is held.

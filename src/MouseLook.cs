@@ -26,9 +26,6 @@ public class MouseLook : MonoBehaviour {
 	/// </summary>
 	float rotationY = 0F;
 	
-	public MouseLook() {
-	}
-	
 	// Update is called once per frame
 	void Update ()
 	{
